@@ -102,7 +102,7 @@ public class AdSettings : MonoBehaviour {
 
 	internal static void HideBannerAd()
 	{
-
+		MyADMobScript.HideBanner ();
 	}
 
 	void OnEnable()

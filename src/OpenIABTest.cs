@@ -128,6 +128,7 @@ public class OpenIABTest : MonoBehaviour {
 	void purchaseFailedEvent (int errorCode, string errorMessage) {
 		Debug.Log("purchaseFailedEvent: " + errorMessage);
 		_label = "Purchase Failed: " + errorMessage;
+		InAppController.instance.OnPurchaseFailed(errorMessage);
 	}
 
 	void consumePurchaseSucceededEvent (OnePF.Purchase purchase) {
