@@ -117,7 +117,7 @@ public class OpenIABTest : MonoBehaviour {
 
 		InAppController.instance.OnPurchaseSuccessful( purchase.Sku,string.Empty,1);
 
-		if (purchase.Sku != "com.teltelio.games.infinity.flaming.vegas.slots.unlockallthemes") {
+		if (purchase.Sku != SKU_unlockAll) {
 			OnePF.OpenIAB.consumeProduct (purchase);
 		}
 
